@@ -9,7 +9,6 @@ namespace LogWrapper
     /// </summary>
     public static class Logger
     {
-        private static readonly object fileLock = new object();
         private static string logFilePath;
 
         /// <summary>
@@ -41,10 +40,7 @@ namespace LogWrapper
                 return;
             }
 
-            lock (fileLock)
-            {
-                File.AppendAllText(logFilePath, line + Environment.NewLine);
-            }
+            File.AppendAllText(logFilePath, line + Environment.NewLine);
         }
     }
 }
