@@ -73,10 +73,14 @@ namespace DorviNor
                             {
                                 string valuePrefix = "ValCode=";
                                 int valSPos = errorUrl.IndexOf(valuePrefix);
-                                // ValCode must be followed later by '&'; a missing prefix or
-                                // separator makes Substring throw, which is logged and the entry
-                                // skipped.
+                                // ValCode runs up to the next '&', or to the end of the URL when it is
+                                // the last parameter; a missing prefix makes IndexOf throw, which is
+                                // logged and the entry skipped.
                                 int valEPos = errorUrl.IndexOf('&', valSPos);
+                                if (valEPos < 0)
+                                {
+                                    valEPos = errorUrl.Length;
+                                }
                                 // For "a?ValCode=123&b=1", the start is after "ValCode=" and the
                                 // length runs up to '&', giving "123".
                                 validationCode.Append(errorUrl.Substring(valSPos + valuePrefix.Length, valEPos - valSPos - valuePrefix.Length));

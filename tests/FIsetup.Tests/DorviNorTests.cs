@@ -43,11 +43,12 @@ namespace FIsetup.Tests
                 new ErrorResultObj("dimm1", "E1", "https://x/?ValCode=123&id=1"),
                 new ErrorResultObj("dimm2", "E2", "https://x/?id=2"),
                 new ErrorResultObj("dimm3", "E3", ""),
-                new ErrorResultObj("dimm4", "E4", "https://x/?ValCode=456&id=4")
+                new ErrorResultObj("dimm4", "E4", "https://x/?ValCode=456&id=4"),
+                new ErrorResultObj("dimm5", "E5", "https://x/?id=5&ValCode=789")
             });
 
-            Assert.Equal("E1,E2,E3,E4", result.ErrorCode);
-            Assert.Equal("123\n456\n", result.ValidationCode);
+            Assert.Equal("E1,E2,E3,E4,E5", result.ErrorCode);
+            Assert.Equal("123\n456\n789\n", result.ValidationCode);
             Assert.Equal("", new DiagResult("Memory", DiagResultStatus.Pass, null).ErrorCode);
         }
     }
