@@ -31,11 +31,8 @@ namespace FIsetup
         /// </summary>
         static FIsetup()
         {
-            string formatStr = @"manifests{0}localsos_manifest.xml";
-            char dirSeparator = Path.DirectorySeparatorChar;
-
-            LcSosManiLocation = String.Format(formatStr, dirSeparator);
-            LcSosManiTarget = DorviNor.MainOSContents.GetPartLocalManPath(MainOSContents.PartLabel_DSP);
+            LcSosManiLocation = String.Format(@"manifests{0}localsos_manifest.xml", Path.DirectorySeparatorChar);
+            LcSosManiTarget = MainOSContents.GetPartLocalManPath(MainOSContents.PartLabel_DSP);
         }
 
         private static readonly string LcSosManiTarget;
@@ -49,7 +46,7 @@ namespace FIsetup
             {
                 // CodeBase is a URI; unescaping its path turns sequences such as %20 back into
                 // spaces before taking the folder.
-                UriBuilder uri = new UriBuilder(System.Reflection.Assembly.GetExecutingAssembly().CodeBase);
+                UriBuilder uri = new UriBuilder(Assembly.GetExecutingAssembly().CodeBase);
                 return Path.GetDirectoryName(Uri.UnescapeDataString(uri.Path));
             }
         }
@@ -63,7 +60,7 @@ namespace FIsetup
             try
             {
                 Process procObj = new Process();
-                procObj.StartInfo.FileName = Path.Combine(System.Environment.SystemDirectory, "msiexec.exe");
+                procObj.StartInfo.FileName = Path.Combine(Environment.SystemDirectory, "msiexec.exe");
                 sMSIPath = AssemblyDirectory + sMSIPath;
 
                 if (extraArgs != null)
