@@ -36,10 +36,10 @@ namespace FIsetup
         /// </summary>
         public static bool ResetFlashMailbox(bool pure = false)
         {
-            TorritixBiosInterop DInterop = factory.BiosInterop;
+            TorritixBiosInterop biosInterop = factory.BiosInterop;
             // Mailbox size is page size times page count, e.g. 4096 bytes times 8 pages gives
             // 32768 bytes.
-            int mailboxSize = (int)DInterop.SOSPageSize * (int)DInterop.SOSNumPages;
+            int mailboxSize = (int)biosInterop.SOSPageSize * (int)biosInterop.SOSNumPages;
 
             return DumpMailboxToFlash(Enumerable.Repeat((byte)0, mailboxSize).ToArray(), pure);
         }
@@ -50,8 +50,8 @@ namespace FIsetup
         /// </summary>
         private static bool DumpMailboxToFlash(byte[] data, bool pure)
         {
-            TorritixBiosInterop DInterop = factory.BiosInterop;
-            int mailboxSize = (int)DInterop.SOSPageSize * (int)DInterop.SOSNumPages;
+            TorritixBiosInterop biosInterop = factory.BiosInterop;
+            int mailboxSize = (int)biosInterop.SOSPageSize * (int)biosInterop.SOSNumPages;
 
             if (data == null || data.Count() <= 0 || data.Count() > mailboxSize)
             {
@@ -72,20 +72,20 @@ namespace FIsetup
             {
                 using (MemoryStream writeStream = new MemoryStream(alignedData))
                 {
-                    ushort pageId = DInterop.SOSPageIdxMin;
-                    byte[] pageBuffer = new byte[DInterop.SOSPageSize];
+                    ushort pageId = biosInterop.SOSPageIdxMin;
+                    byte[] pageBuffer = new byte[biosInterop.SOSPageSize];
                     do
                     {
                         // Cleared each pass so a short final read never sends bytes left over from
                         // the previous page.
                         Array.Clear(pageBuffer, 0, pageBuffer.Length);
-                        if (writeStream.Read(pageBuffer, 0, (int)DInterop.SOSPageSize) == 0)
+                        if (writeStream.Read(pageBuffer, 0, (int)biosInterop.SOSPageSize) == 0)
                         {
                             break;
                         }
 
                         FISetupLog.Info("Start to reset NVRAM data.");
-                        DInterop.SetSOSMailboxPage(pageId, pageBuffer);
+                        biosInterop.SetSOSMailboxPage(pageId, pageBuffer);
                         FISetupLog.Info("End to reset NVRAM data.");
 
                         // Stops after the first page unless pure is set, so the default reset only
@@ -98,7 +98,7 @@ namespace FIsetup
                         // The loop ends once pageId reaches SOSPageIdxMin plus SOSNumPages, so
                         // exactly SOSNumPages pages are written.
                         ++pageId;
-                    } while (pageId != DInterop.SOSPageIdxMin + DInterop.SOSNumPages);
+                    } while (pageId != biosInterop.SOSPageIdxMin + biosInterop.SOSNumPages);
                 }
             }
             catch (Exception ex)
