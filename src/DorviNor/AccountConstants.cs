@@ -12,7 +12,7 @@ namespace DorviNor
         /// <summary>
         /// Kept separate from the public LocalAccountDomainName, though both hold ".".
         /// </summary>
-        private const string LocalDomainNameByHook = ".";
+        private const string LocalDomainSymbol = ".";
 
         /// <summary>
         ///  Windows-associated Microsoft Account domain
@@ -45,7 +45,7 @@ namespace DorviNor
             }
 
             // "." must match exactly, while the machine name match ignores case.
-            return LocalDomainNameByHook.Equals(domainName) ||
+            return LocalDomainSymbol.Equals(domainName) ||
                     machineName.Equals(domainName, StringComparison.InvariantCultureIgnoreCase);
         }
 
@@ -75,7 +75,7 @@ namespace DorviNor
 
             domainName = userArray[0];
             // ".\\bob" becomes machineName and "bob".
-            if (LocalDomainNameByHook == domainName)// Be compatible with local machine
+            if (LocalDomainSymbol == domainName)// Be compatible with local machine
             {
                 domainName = machineName;
             }
