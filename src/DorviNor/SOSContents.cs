@@ -84,11 +84,12 @@ namespace DorviNor
         public const string LOG_UPLOADER_RELATED_FOLDER_NAME = "LogUploaderRelated";
         // used for auto capture service operation.
         public const int AUTO_LOG_CAPTURE_RETRY_TIMES = 2;
-                /// <summary>
-                /// The choice of language list depends on Utils.IsReleaseBuild when the type first
-                /// loads.
-                /// </summary>
-                static SOSContents()
+
+        /// <summary>
+        /// The choice of language list depends on Utils.IsReleaseBuild when the type first
+        /// loads.
+        /// </summary>
+        static SOSContents()
         {
             if (utilities.Utils.IsReleaseBuild())
             {
